@@ -37,9 +37,10 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories
             // pattern with no anchors also matches ATRs that merely contain it. The Regex cannot
             // be translated to SQL, so the filter is evaluated on the client.
             return DbContext.DefaultCardInfos
+                    .AsAsyncEnumerable()
                     .Where(a => new Regex(a.ATRPattern).IsMatch(atrValue))
                     .OrderByDescending(a => a.ATRPattern)
-                    .ToListAsync();
+                    .ToListAsync().AsTask();
     }
 
         /// <summary>
@@ -59,6 +60,7 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories
             {
                 item = DbContext.DefaultCardInfos
                     .Where(a => a.ATRPattern == card.ATRPattern)
+                    .AsEnumerable()
                     .DefaultIfEmpty(null)
                     .First();
             }

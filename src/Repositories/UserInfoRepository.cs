@@ -36,9 +36,10 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories
             // Patterns are evaluated as regular expressions on the client; a stored plain ATR
             // still works as a pattern as long as it has no regex metacharacters.
             return DbContext.UserCardInfos
+                    .AsAsyncEnumerable()
                     .Where(a => new Regex(a.ATRPattern).IsMatch(atrValue))
                     .OrderByDescending(a => a.ATRPattern)
-                    .ToListAsync();
+                    .ToListAsync().AsTask();
 }
 
         /// <summary>
@@ -76,6 +77,7 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories
             {
                 item = DbContext.UserCardInfos
                     .Where(a => a.ATRPattern == atrValue)
+                    .AsEnumerable()
                     .DefaultIfEmpty(null)
                     .First();
             }
