@@ -31,6 +31,20 @@ namespace QuaroFen.Tortenix.DbProvider.Tests
         }
 
         [Fact]
+        public async Task ImportStoresTheLastEntryWhenTheFileEndsAfterItsDescription()
+        {
+            using (var database = new TestDatabase())
+            using (var context = database.NewDefaultContext())
+            {
+                var repository = new DefaultInfoRepository(context);
+                var fileName = database.WriteCardList("list.txt",
+                    "3B 02 14 50", "\tCard one", "", "3B 04 41 11 77 81", "\tCard two");
+                Assert.Equal(2, await repository.UpdateDefaultCardInfos(fileName));
+                Assert.Equal("Card two", await repository.GetDefaultCardInfo("3B0441117781"));
+            }
+        }
+
+        [Fact]
         public async Task ImportUpdatesAKnownPatternInsteadOfAddingIt()
         {
             using (var database = new TestDatabase())

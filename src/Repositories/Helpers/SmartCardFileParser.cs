@@ -8,7 +8,7 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories.Helpers
 {
     /// <summary>
     /// Each entry is one ATR line beginning with "3B" or "3F", followed by tab-indented description
-    /// lines. An entry ends at a blank line or at a line starting with "#".
+    /// lines. An entry ends at a blank line, at a line starting with "#" or at the end of the file.
     /// </summary>
     public class SmartCardFileParser
     {
@@ -35,12 +35,12 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories.Helpers
                     string s = string.Empty;
                     string atrPattern = string.Empty;
                     string cardDescription = string.Empty;
-                    // An entry still pending when the file ends is never stored, so the file must
-                    // end with a blank or "#" line after its last entry.
-                    while ((s = sr.ReadLine()) != null)
+                    // The end of the file (a null line) stores a pending entry like a terminator.
+                    while (s != null)
                     {
+                        s = sr.ReadLine();
                         // Check wether new line
-                        if (s.StartsWith('#') || s == string.Empty)
+                        if (s == null || s.StartsWith('#') || s == string.Empty)
                         {
                             // New line detected store entry if any
                             if (atrPattern != string.Empty && cardDescription != string.Empty)
