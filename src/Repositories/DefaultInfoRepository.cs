@@ -24,10 +24,9 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories
         /// </summary>
         public async Task<string> GetDefaultCardInfo(string atrValue)
         {
-            return new string(
-                (await GetMatchingCardInfos(atrValue))
+            return (await GetMatchingCardInfos(atrValue))
                     .Select(x => x.CardDescription).DefaultIfEmpty("")
-                    .First().ToCharArray());
+                    .First();
 
     }
 

@@ -24,10 +24,9 @@ namespace QuaroFen.Tortenix.DbProvider.Repositories
         /// </summary>
         public async Task<string> GetUserCardInfo(string atrValue)
         {
-            return new string(
-                    (await GetMatchingCardInfos(atrValue))
+            return (await GetMatchingCardInfos(atrValue))
                         .Select(x => x.CardDescription).DefaultIfEmpty("")
-                        .First().ToCharArray());
+                        .First();
 }
 
         Task<List<UserCardInfo>> GetMatchingCardInfos(string atrValue)
